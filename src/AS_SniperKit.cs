@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Global slots that stay null until some code assigns them.
+/// </summary>
+public static class AS_SniperKit
+{
+    public static AS_Environment Environment;
+    public static AS_ActionCamera ActionCam;
+    
+}
