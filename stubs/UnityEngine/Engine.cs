@@ -40,7 +40,8 @@ namespace UnityEngine
 		/// </summary>
 		public static void Reset(string prefsFile)
 		{
-			scene.Clear(); invokes.Clear(); destroys.Clear(); routines.Clear(); builders.Clear();
+			foreach (GameObject go in scene.ToList()) Remove(go);
+			invokes.Clear(); destroys.Clear(); routines.Clear(); builders.Clear();
 			pendingScene = null; fixedClock = 0; clock = 0; Time.time = 0; Time.timeScale = 1; Time.deltaTime = 0;
 			PlayerPrefs.Open(prefsFile);
 		}
@@ -136,6 +137,8 @@ namespace UnityEngine
 			}
 			return null;
 		}
+
+		internal static bool Has(MonoBehaviour mb, string name) { return Find(mb.GetType(), name) != null; }
 
 		/// <summary>
 		/// Calls a method by name, with the value when it takes one; nothing when there is none.

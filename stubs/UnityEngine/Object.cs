@@ -169,12 +169,15 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Calls the method on every MonoBehaviour of the object, enabled or not.
+		/// Calls the method on every MonoBehaviour of the object, enabled or not; logs when none has
+		/// it and a receiver is required.
 		/// </summary>
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
-			foreach (MonoBehaviour mb in components.OfType<MonoBehaviour>().ToList())
-				Engine.Call(mb, methodName, value);
+			List<MonoBehaviour> receivers = components.OfType<MonoBehaviour>().Where(mb => Engine.Has(mb, methodName)).ToList();
+			foreach (MonoBehaviour mb in receivers) Engine.Call(mb, methodName, value);
+			if (receivers.Count == 0 && options == SendMessageOptions.RequireReceiver)
+				Engine.Log("SendMessage " + methodName + " has no receiver on " + name + "!");
 		}
 	}
 
