@@ -39,6 +39,7 @@ public class GamePlayTests : GameTest
 		AS_Bullet bullet = Get<AS_Bullet>("Default_bullet(Clone)");
 		Assert.Equal(0.5f, bullet.WindSpeed.x);
 		Assert.Same(bullet.gameObject, AS_ActionCamera.asactioncamref.ObjectLookAt);
+		Assert.Equal(3f, Vector3.Distance(Obj("AS_ActionCamera").transform.position, bullet.transform.position), 3);
 		Run("wait 0.05");
 		Assert.True(Get<AnimJungleScriptMoveback>("AnimJungleScriptMoveback").workscript);
 
