@@ -40,18 +40,23 @@ namespace UnityEngine
 		/// </summary>
 		public static void Reset(string prefsFile)
 		{
-			foreach (GameObject go in scene.ToList()) Remove(go);
-			invokes.Clear(); destroys.Clear(); routines.Clear(); builders.Clear();
+			Unload();
+			builders.Clear();
 			pendingScene = null; fixedClock = 0; clock = 0; Time.time = 0; Time.timeScale = 1; Time.deltaTime = 0;
 			PlayerPrefs.Open(prefsFile);
 		}
 
 		public static void RegisterScene(string name, Action build) { builders[name] = build; }
 
-		public static void LoadScene(string name)
+		static void Unload()
 		{
 			foreach (GameObject go in scene.ToList()) Remove(go);
-			scene.Clear(); invokes.Clear(); destroys.Clear(); routines.Clear();
+			invokes.Clear(); destroys.Clear(); routines.Clear();
+		}
+
+		public static void LoadScene(string name)
+		{
+			Unload();
 			Log("Scene: " + name);
 			loading = true;
 			try { builders[name](); }
