@@ -149,7 +149,7 @@ public static class GamePlayScene
 	static GameObject Target(int n, float x)
 	{
 		GameObject t = Make("Target" + n, null, x, 1, TargetDistance, false, "Aim");
-		Box(t, 9.5f, 9.5f, 0.2f, -0.3f);
+		Box(t, 9.5f, 9.5f, 0.2f, 0.3f);
 		t.AddComponent<AS_BulletHiter>();
 		t.AddComponent<Animator>().enabled = false;
 		Ring(t, 10, 0, 0, 0.5f, 0.5f);

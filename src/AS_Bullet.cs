@@ -135,9 +135,9 @@ public class AS_Bullet : MonoBehaviour {
 			rigidBodyComp.mass = 1f;				// mass .. mass
 			rigidBodyComp.drag = 0f;				// Resistance
 			rigidBodyComp.angularDrag = 0f;			// angular resistance
-			// The muzzle vector is scaled by the frame delta and by speed_. Example: 790 forward,
-			// 0.02 s delta and speed_ 40 give an initial speed of 632.
-			rigidBodyComp.velocity = initialVelocity * Time.deltaTime * speed_; // Velocity
+			// The muzzle vector is scaled by the fixed physics step and by speed_. Example: 790
+			// forward, 0.02 s step and speed_ 40 give an initial speed of 632.
+			rigidBodyComp.velocity = initialVelocity * Time.fixedDeltaTime * speed_; // Velocity
 		}
 
 		//	Prediction track actions
@@ -174,7 +174,8 @@ public class AS_Bullet : MonoBehaviour {
 		//  for sniper levels
 		if(!perfect)	// this one for showing the text (What the hell u doin ...)
 		{
-				// Only a shot judged a miss schedules the shorter 1.8 s reset.
+				// A shot judged a miss was destroyed above, so this call goes with it and the miss
+				// branch's own 3.9 s reset is the one that runs.
 				Invoke("NothingHappening",3);
 		}
 		
@@ -367,7 +368,7 @@ Invoke("Whereiam",10);
 			line.SetPosition(1, startPosition + rayLength * rayDirection);
 			line.name = "laser " + rayLength + " direction " + rayDirection;
 
-			Destroy(line, 10f);
+			Destroy(line.gameObject, 10f);
 		}
 
 
@@ -675,14 +676,15 @@ Invoke("Whereiam",10);
 				{
 					hitInfo.collider.transform.root.transform.gameObject.GetComponent<Animator>().enabled=true; // rigidbody-just push effect
 				}
-				// The bullet is destroyed after the first target hit whatever the ring, so at most
-				// one target scores per bullet.
+				// The bullet is destroyed after the first target hit whatever the ring, and the loop
+				// ends there, so at most one ring scores per bullet.
 				DestroyObject(gameObject);	// bullet Destroyed!
 				if(hitInfo.collider.transform.tag=="Dest")
 				{
 					DestroyObject(gameObject);	// bullet Destroyed!
 					
 				}
+				break;
 				
 			}
 			

@@ -705,10 +705,10 @@ public class Level_Manager_Script : MonoBehaviour {
 	}
 	public void LoadMain()
 	{
-		// Guards the saved index at 30. Awake only maps 0 to 29, so 30 selects no level.
+		// Awake only maps 0 to 29, so the index stops at 29: the last level's next keeps it.
 		if(PlayerPrefs.GetInt("Lev")<30)
 		{
-			PlayerPrefs.SetInt("Lev",PlayerPrefs.GetInt("Lev")+1);
+			PlayerPrefs.SetInt("Lev",Mathf.Min(PlayerPrefs.GetInt("Lev")+1,29));
 			// The "Load" flag is stored for the main menu to read; this method sets "Load" to 1
 			// each time.
 			PlayerPrefs.SetInt("Load",1);
@@ -737,9 +737,9 @@ public class Level_Manager_Script : MonoBehaviour {
 					ingameui.SetActive(false);
 					Levelcmp_points.GetComponent<UILabel>().text=score_did.ToString();
 					// "Max" is raised by one only when it is at or below the current index, so
-					// replaying an earlier level does not unlock more.
+					// replaying an earlier level does not unlock more; it stops at 29, the last level.
 					if (PlayerPrefs.GetInt ("Max") <= PlayerPrefs.GetInt ("Lev")) {
-						PlayerPrefs.SetInt ("Max", PlayerPrefs.GetInt ("Max") + 1);
+						PlayerPrefs.SetInt ("Max", Mathf.Min(PlayerPrefs.GetInt ("Max") + 1, 29));
 
 					}
 

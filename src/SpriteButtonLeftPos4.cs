@@ -61,8 +61,10 @@ public class SpriteButtonLeftPos4 : MonoBehaviour {
         // If the download fails, the current sprite is kept.
         if (www.error == null) 
         {
-            // The sprite covers the whole downloaded texture.
-            GetComponent<UnityEngine.UI.Image>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(100, 100));
+            // The sprite covers the whole downloaded texture, pivoted at its centre; each read of
+            // www.texture makes a new texture, so it is read once.
+            Texture2D texture = www.texture;
+            GetComponent<UnityEngine.UI.Image>().sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
 
         }
 

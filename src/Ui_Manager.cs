@@ -175,6 +175,7 @@ public class Ui_Manager : MonoBehaviour
             Gunselection_.SetActive(false);
             GameObject.FindGameObjectWithTag("Btn").GetComponent<AudioSource>().Play();
             Popup_levelSelection.SetActive(true);
+            PlayerPrefs.SetInt("SelGun", Gunval);
         }
         else
         {
@@ -183,8 +184,6 @@ public class Ui_Manager : MonoBehaviour
             LevelSelection_.SetActive(true);
             RayCast_.SetActive(true);
             GameObject.FindGameObjectWithTag("Btn").GetComponent<AudioSource>().Play();
-            // "SelGun" is written only on this branch, not when the popup path goes through
-            // close_popLev.
             PlayerPrefs.SetInt("SelGun", Gunval);
         }
     }

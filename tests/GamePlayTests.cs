@@ -57,6 +57,15 @@ public class GamePlayTests : GameTest
 		Run("wait 3.5");
 		Assert.True(Get<Renderer>("Filler_").material.GetFloat("_Fill") > 0);
 		Assert.False(Shown("Points_"));
+
+		// Where ring colliders overlap, as concentric ones do, only the nearest ring scores.
+		Level(0);
+		GameObject ring = Build.Make("Ring3", Obj("Target1"), 0, 0, 0.05f, tag: "3");
+		Build.Box(ring, 1.5f, 1.5f, 0.2f);
+		ring.AddComponent<Renderer>();
+		ring.AddComponent<Test_hiteffectcolor>();
+		Shoot(OnTarget, 0);
+		Assert.Equal(10f, Manager.score_did);
 	}
 
 	[Fact]
@@ -158,6 +167,11 @@ public class GamePlayTests : GameTest
 		Assert.Contains("Scene: MainMenu", Run("click Level_Manager_Script LoadMain", "wait 0.1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Lev"));
 		Assert.True(Shown("Gunselection_"));
+
+		// The last level's next keeps it selected.
+		Level(29);
+		Assert.Contains("Scene: MainMenu", Run("click Level_Manager_Script LoadMain", "wait 0.1"));
+		Assert.Equal(29, PlayerPrefs.GetInt("Lev"));
 
 		Level(3);
 		Assert.Contains("Scene: GamePlay", Run("click Level_Manager_Script retry", "wait 0.1"));

@@ -133,8 +133,9 @@ public class MainMenuTests : GameTest
 		Run("click Ui_Manager backfromlev");
 		Assert.True(Shown("Gunselection_"));
 		Assert.False(Shown("LevelSelection_"));
-		Run("click Ui_Manager Levelredirection_", "click Ui_Manager backfromlev", "click Ui_Manager Levelredirection_");
+		Run("click Ui_Manager Levelredirection_", "click Ui_Manager backfromlev", "click allgunsprites[0]", "click Ui_Manager Levelredirection_");
 		Assert.True(Shown("Popup_levelSelection"));
+		Assert.Equal(0, PlayerPrefs.GetInt("SelGun"));
 		Assert.False(Shown("LevelSelection_"));
 		Run("click Ui_Manager close_popLev");
 		Assert.True(Shown("LevelSelection_"));

@@ -20,15 +20,17 @@ public class RuleTests : GameTest
 			if (other != shown) Assert.False(Shown(other));
 	}
 
-	[Fact]
-	public void WinningAnEarlierLevelAgainUnlocksNothingMore()
+	[Theory]
+	[InlineData(3, 0, 18)]
+	[InlineData(29, 29, 58)]
+	public void WinningAnEarlierLevelAgainOrTheLastLevelUnlocksNothingMore(int max, int lev, float score)
 	{
-		PlayerPrefs.SetInt("Max", 3);
-		Level(0);
-		Manager.score_did = 18;
+		PlayerPrefs.SetInt("Max", max);
+		Level(lev);
+		Manager.score_did = score;
 		Manager.bullets_ = 0;
 		Manager.Bullets_Over();
-		Assert.Equal(3, PlayerPrefs.GetInt("Max"));
+		Assert.Equal(max, PlayerPrefs.GetInt("Max"));
 	}
 
 	[Fact]

@@ -91,6 +91,7 @@ namespace UnityEngine
 	{
 		public static float Clamp01(float v) { return v < 0 ? 0 : (v > 1 ? 1 : v); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+		public static int Min(int a, int b) { return a < b ? a : b; }
 	}
 
 	public static class Random
@@ -111,6 +112,10 @@ namespace UnityEngine
 		/// </summary>
 		public static float deltaTime;
 		public static float timeScale = 1f;
+		/// <summary>
+		/// The fixed step between FixedUpdate calls.
+		/// </summary>
+		public static float fixedDeltaTime { get { return Engine.FixedStep; } }
 		/// <summary>
 		/// Scaled time since the engine started; Invoke and delayed Destroy are timed by it.
 		/// </summary>
