@@ -23,16 +23,16 @@ public class Test_hiteffectcolor : MonoBehaviour {
         // keep their color.
         GetComponent<Renderer>().material.color = Color.red;
         
-        Invoke("black", 0.2f);
-    }
-
-    void black()
-    {
-        GetComponent<Renderer>().material.color = Color.white;
-      Invoke("white", 0.2f);
+        Invoke("white", 0.2f);
     }
 
     void white()
+    {
+        GetComponent<Renderer>().material.color = Color.white;
+      Invoke("black", 0.2f);
+    }
+
+    void black()
     {
         GetComponent<Renderer>().material.color = Color.black;
         Invoke("green", 0.2f);
@@ -47,16 +47,16 @@ public class Test_hiteffectcolor : MonoBehaviour {
     {
         GetComponent<Renderer>().material.color = Color.red;
 
-        Invoke("black1", 0.2f);
-    }
-
-    void black1()
-    {
-        GetComponent<Renderer>().material.color = Color.white;
         Invoke("white1", 0.2f);
     }
 
     void white1()
+    {
+        GetComponent<Renderer>().material.color = Color.white;
+        Invoke("black1", 0.2f);
+    }
+
+    void black1()
     {
         GetComponent<Renderer>().material.color = Color.black;
         Invoke("final", 0.2f);
