@@ -8,62 +8,62 @@ public class UICenterOnClick : MonoBehaviour
 		// Centres only when forgunfirst is set.
 		if (forgunfirst)
 		{
-			UICenterOnChild component = NGUITools.FindInParents<UICenterOnChild>(base.gameObject);
-			UIPanel uipanel = NGUITools.FindInParents<UIPanel>(base.gameObject);
-			if (component != null)
+			UICenterOnChild center = NGUITools.FindInParents<UICenterOnChild>(gameObject);
+			UIPanel panel = NGUITools.FindInParents<UIPanel>(gameObject);
+			if (center != null)
 			{
-				if (component.enabled)
+				if (center.enabled)
 				{
-					component.CenterOn(base.transform);
+					center.CenterOn(transform);
 				}
 			}
-			else if (uipanel != null && uipanel.clipping != UIDrawCall.Clipping.None)
+			else if (panel != null && panel.clipping != UIDrawCall.Clipping.None)
 			{
-				UIScrollView component2 = uipanel.GetComponent<UIScrollView>();
-				Vector3 vector = -uipanel.cachedTransform.InverseTransformPoint(base.transform.position);
-				if (!component2.canMoveHorizontally)
+				UIScrollView scrollView = panel.GetComponent<UIScrollView>();
+				Vector3 offset = -panel.cachedTransform.InverseTransformPoint(transform.position);
+				if (!scrollView.canMoveHorizontally)
 				{
-					vector.x = uipanel.cachedTransform.localPosition.x;
+					offset.x = panel.cachedTransform.localPosition.x;
 				}
-				if (!component2.canMoveVertically)
+				if (!scrollView.canMoveVertically)
 				{
-					vector.y = uipanel.cachedTransform.localPosition.y;
+					offset.y = panel.cachedTransform.localPosition.y;
 				}
-				SpringPanel.Begin(uipanel.cachedGameObject, vector, 6f);
+				SpringPanel.Begin(panel.cachedGameObject, offset, 6f);
 			}
 		}
 	}
 
 	public void OnClick()
     {
-		UICenterOnChild component = NGUITools.FindInParents<UICenterOnChild>(base.gameObject);
-		UIPanel uipanel = NGUITools.FindInParents<UIPanel>(base.gameObject);
+		UICenterOnChild center = NGUITools.FindInParents<UICenterOnChild>(gameObject);
+		UIPanel panel = NGUITools.FindInParents<UIPanel>(gameObject);
 		// A UICenterOnChild in the parents wins; if it is disabled, nothing is centred and the
 		// spring fallback is skipped too.
-		if (component != null)
+		if (center != null)
 		{
-			if (component.enabled)
+			if (center.enabled)
 			{
-				component.CenterOn(base.transform);
+				center.CenterOn(transform);
 			}
 		}
-		else if (uipanel != null && uipanel.clipping != UIDrawCall.Clipping.None)
+		else if (panel != null && panel.clipping != UIDrawCall.Clipping.None)
 		{
-			UIScrollView component2 = uipanel.GetComponent<UIScrollView>();
+			UIScrollView scrollView = panel.GetComponent<UIScrollView>();
 			// Panel offset that puts this button at the panel's origin, e.g. a button at local
 			// (120, -40) gives a target of (-120, 40).
-			Vector3 vector = -uipanel.cachedTransform.InverseTransformPoint(base.transform.position);
+			Vector3 offset = -panel.cachedTransform.InverseTransformPoint(transform.position);
 			// Axes the scroll view cannot move on keep the panel's current position, so the spring
 			// only travels along scrollable axes.
-			if (!component2.canMoveHorizontally)
+			if (!scrollView.canMoveHorizontally)
 			{
-				vector.x = uipanel.cachedTransform.localPosition.x;
+				offset.x = panel.cachedTransform.localPosition.x;
 			}
-			if (!component2.canMoveVertically)
+			if (!scrollView.canMoveVertically)
 			{
-				vector.y = uipanel.cachedTransform.localPosition.y;
+				offset.y = panel.cachedTransform.localPosition.y;
 			}
-			SpringPanel.Begin(uipanel.cachedGameObject, vector, 6f);
+			SpringPanel.Begin(panel.cachedGameObject, offset, 6f);
 		}
 
 		// Runs whether or not anything was centred.
@@ -79,28 +79,28 @@ public class UICenterOnClick : MonoBehaviour
 		// Needs a storeMyVal_Gob on this object; does nothing unless this is the current item.
 		if (GetComponent<storeMyVal_Gob>().iamcenter)
         {
-			UICenterOnChild component = NGUITools.FindInParents<UICenterOnChild>(base.gameObject);
-			UIPanel uipanel = NGUITools.FindInParents<UIPanel>(base.gameObject);
-			if (component != null)
+			UICenterOnChild center = NGUITools.FindInParents<UICenterOnChild>(gameObject);
+			UIPanel panel = NGUITools.FindInParents<UIPanel>(gameObject);
+			if (center != null)
 			{
-				if (component.enabled)
+				if (center.enabled)
 				{
-					component.CenterOn(base.transform);
+					center.CenterOn(transform);
 				}
 			}
-			else if (uipanel != null && uipanel.clipping != UIDrawCall.Clipping.None)
+			else if (panel != null && panel.clipping != UIDrawCall.Clipping.None)
 			{
-				UIScrollView component2 = uipanel.GetComponent<UIScrollView>();
-				Vector3 vector = -uipanel.cachedTransform.InverseTransformPoint(base.transform.position);
-				if (!component2.canMoveHorizontally)
+				UIScrollView scrollView = panel.GetComponent<UIScrollView>();
+				Vector3 offset = -panel.cachedTransform.InverseTransformPoint(transform.position);
+				if (!scrollView.canMoveHorizontally)
 				{
-					vector.x = uipanel.cachedTransform.localPosition.x;
+					offset.x = panel.cachedTransform.localPosition.x;
 				}
-				if (!component2.canMoveVertically)
+				if (!scrollView.canMoveVertically)
 				{
-					vector.y = uipanel.cachedTransform.localPosition.y;
+					offset.y = panel.cachedTransform.localPosition.y;
 				}
-				SpringPanel.Begin(uipanel.cachedGameObject, vector, 6f);
+				SpringPanel.Begin(panel.cachedGameObject, offset, 6f);
 			}
 
 			if(for_only_guns)
@@ -114,28 +114,28 @@ public class UICenterOnClick : MonoBehaviour
 	/// </summary>
 	public void LevComplete_center()
 	{
-		UICenterOnChild component = NGUITools.FindInParents<UICenterOnChild>(base.gameObject);
-		UIPanel uipanel = NGUITools.FindInParents<UIPanel>(base.gameObject);
-		if (component != null)
+		UICenterOnChild center = NGUITools.FindInParents<UICenterOnChild>(gameObject);
+		UIPanel panel = NGUITools.FindInParents<UIPanel>(gameObject);
+		if (center != null)
 		{
-			if (component.enabled)
+			if (center.enabled)
 			{
-				component.CenterOn(base.transform);
+				center.CenterOn(transform);
 			}
 		}
-		else if (uipanel != null && uipanel.clipping != UIDrawCall.Clipping.None)
+		else if (panel != null && panel.clipping != UIDrawCall.Clipping.None)
 		{
-			UIScrollView component2 = uipanel.GetComponent<UIScrollView>();
-			Vector3 vector = -uipanel.cachedTransform.InverseTransformPoint(base.transform.position);
-			if (!component2.canMoveHorizontally)
+			UIScrollView scrollView = panel.GetComponent<UIScrollView>();
+			Vector3 offset = -panel.cachedTransform.InverseTransformPoint(transform.position);
+			if (!scrollView.canMoveHorizontally)
 			{
-				vector.x = uipanel.cachedTransform.localPosition.x;
+				offset.x = panel.cachedTransform.localPosition.x;
 			}
-			if (!component2.canMoveVertically)
+			if (!scrollView.canMoveVertically)
 			{
-				vector.y = uipanel.cachedTransform.localPosition.y;
+				offset.y = panel.cachedTransform.localPosition.y;
 			}
-			SpringPanel.Begin(uipanel.cachedGameObject, vector, 6f);
+			SpringPanel.Begin(panel.cachedGameObject, offset, 6f);
 		}
 	}
 	public bool oncenter;
