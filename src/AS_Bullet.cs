@@ -477,7 +477,7 @@ Invoke("Whereiam",10);
 					GameObject hiteffect = Instantiate(hiteffect_sprite, new Vector3(hitInfo.point.x - 0.2f, hitInfo.point.y, hitInfo.point.z), hiteffect_sprite.transform.rotation) as GameObject;	// Generating a mark
 					hiteffect.transform.parent = hitInfo.collider.transform; // Normal what??
 					hitInfo.collider.transform.GetComponent<Test_hiteffectcolor>().Hit_Effect_Fun(); // Color changed to red
-					FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "1".ToString();	//  FPSInputController ref
+					FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "1";	//  FPSInputController ref
 					FPSInputController.fpsinputref.Points_.SetActive(true);
 					GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did=     GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did+1;	//    Plus points
 					// allpointssounds is indexed by ring value minus one, so it needs at least ten
@@ -494,7 +494,7 @@ Invoke("Whereiam",10);
 					   
 				       hitInfo.collider.transform.GetComponent<Test_hiteffectcolor>().Hit_Effect_Fun();
 					   
-		  FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "2".ToString();
+		  FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "2";
 		  FPSInputController.fpsinputref.Points_.SetActive(true);
 
 			GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did=     GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did+2;
@@ -513,7 +513,7 @@ Invoke("Whereiam",10);
                   hiteffect.transform.parent = hitInfo.collider.transform;
 				  hitInfo.collider.transform.GetComponent<Test_hiteffectcolor>().Hit_Effect_Fun();
 				  
-		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "3".ToString();
+		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "3";
 		FPSInputController.fpsinputref.Points_.SetActive(true);
 
 			GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did=     GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did+3;
@@ -530,7 +530,7 @@ Invoke("Whereiam",10);
                   hiteffect.transform.parent = hitInfo.collider.transform;
 				  hitInfo.collider.transform.GetComponent<Test_hiteffectcolor>().Hit_Effect_Fun();
 				  
-		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "4".ToString();
+		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "4";
 		FPSInputController.fpsinputref.Points_.SetActive(true);
 
 			GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did=     GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did+4;
@@ -547,7 +547,7 @@ Invoke("Whereiam",10);
                    hiteffect.transform.parent = hitInfo.collider.transform;
 				   hitInfo.collider.transform.GetComponent<Test_hiteffectcolor>().Hit_Effect_Fun();
 				  
-		  FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "5".ToString();
+		  FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "5";
 		  FPSInputController.fpsinputref.Points_.SetActive(true);
 
 				GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did=     GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did+5;
@@ -566,7 +566,7 @@ Invoke("Whereiam",10);
                    hiteffect.transform.parent = hitInfo.collider.transform;
 				   hitInfo.collider.transform.GetComponent<Test_hiteffectcolor>().Hit_Effect_Fun();
 				  
-		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "6".ToString();
+		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "6";
 		FPSInputController.fpsinputref.Points_.SetActive(true);
 
 			GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did=     GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did+6;
@@ -585,7 +585,7 @@ Invoke("Whereiam",10);
                   hiteffect.transform.parent = hitInfo.collider.transform;
 				  hitInfo.collider.transform.GetComponent<Test_hiteffectcolor>().Hit_Effect_Fun();
 				  
-		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "7".ToString();
+		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "7";
 		FPSInputController.fpsinputref.Points_.SetActive(true);
 
 			GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did=     GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did+7;
@@ -604,7 +604,7 @@ Invoke("Whereiam",10);
                    hiteffect.transform.parent = hitInfo.collider.transform;
 				   hitInfo.collider.transform.GetComponent<Test_hiteffectcolor>().Hit_Effect_Fun();
 				  
-		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "8".ToString();
+		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "8";
 		FPSInputController.fpsinputref.Points_.SetActive(true);
 
 					GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did=     GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did+8;
@@ -623,7 +623,7 @@ Invoke("Whereiam",10);
                    hiteffect.transform.parent = hitInfo.collider.transform;
 				   hitInfo.collider.transform.GetComponent<Test_hiteffectcolor>().Hit_Effect_Fun();
 				  
-		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "9".ToString();
+		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "9";
 		FPSInputController.fpsinputref.Points_.SetActive(true);
 
 			GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did=     GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did+9;
@@ -642,7 +642,7 @@ Invoke("Whereiam",10);
                    hiteffect.transform.parent = hitInfo.collider.transform;
 				   hitInfo.collider.transform.GetComponent<Test_hiteffectcolor>().Hit_Effect_Fun();
 				  
-		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "10".ToString();
+		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "10";
 		FPSInputController.fpsinputref.Points_.SetActive(true);
 
 				GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did=     GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did+10;
@@ -661,7 +661,7 @@ Invoke("Whereiam",10);
                    hiteffect.transform.parent = hitInfo.collider.transform;
 				   hitInfo.collider.transform.GetComponent<Test_hiteffectcolor>().Hit_Effect_Fun();
 				  
-		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "12".ToString();
+		FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "12";
 		FPSInputController.fpsinputref.Points_.SetActive(true);
 			GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did=     GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().score_did+12;
 				}
@@ -773,7 +773,7 @@ Invoke("Whereiam",10);
 		int loop = (int)this.DetectorLength;
 		// The step time is the inverse of the initial speed, so each step moves the predicted
 		// point about one unit. Example: speed 790 gives a delta of about 0.00127 s.
-		float delta = (float)1 / initialVelocity.magnitude;
+		float delta = 1f / initialVelocity.magnitude;
 
         // Save the track for you To take...Run Raycast to check for collisions
         Vector3 currentposition = initialPosition;

@@ -33,10 +33,10 @@ public class GunRaycast : MonoBehaviour
                 {
                     if (allgunsprites[i].GetComponent<IamInMiddle>().makemehigh)
                     {
-                        _weight_.GetComponent<UILabel>().text = weight_[i] + " " + "Kg".ToString();
-                        _scope_.GetComponent<UILabel>().text = scope_[i] + "X".ToString();
+                        _weight_.GetComponent<UILabel>().text = weight_[i] + " Kg";
+                        _scope_.GetComponent<UILabel>().text = scope_[i] + "X";
                         _Accuracy_.GetComponent<UILabel>().text = Accuracy_[i].ToString();
-                        _Range_.GetComponent<UILabel>().text = Range_[i] + " " + "Ms".ToString();
+                        _Range_.GetComponent<UILabel>().text = Range_[i] + " Ms";
                     }
                 }
             }    

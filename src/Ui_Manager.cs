@@ -218,7 +218,7 @@ public class Ui_Manager : MonoBehaviour
         Effect_Sprite[index].SetActive(true);
         GunNames_[index].SetActive(true);
         // The label text comes from Guncosts, not from the coin limits in weapon_Buy.
-        GunCost_.GetComponent<UILabel>().text = Guncosts[index].ToString();
+        GunCost_.GetComponent<UILabel>().text = Guncosts[index];
         // This is an exact match on 1, while Update tests >= 1 and rewrites these objects every
         // frame while gun selection is active.
         if (PlayerPrefs.GetFloat("G" + index) == 1)
