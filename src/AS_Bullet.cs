@@ -166,7 +166,7 @@ public class AS_Bullet : MonoBehaviour {
 		if(Level_Manager_Script.Level_Manager_Script_Ref.bullets_<=0) // Only for Last bullet
 		{
 		// highspark and Gob_cam must be assigned for the last bullet, or this line throws.
-		highspark.gameObject.SetActive(true);	// This one spark the bullet shell PFS style
+		highspark.SetActive(true);	// This one spark the bullet shell PFS style
 		Gob_cam.SetActive(true);	// The Camera
 		}
 
@@ -466,7 +466,7 @@ Invoke("Whereiam",10);
 
 			// Scoring uses the root object's tag, but the ring value comes from the tag on the hit
 			// collider itself.
-			if (hitInfo.collider.transform.root.transform.tag == "Aim")		//  ...is target?  tag=Aim
+			if (hitInfo.collider.transform.root.tag == "Aim")		//  ...is target?  tag=Aim
 			{
 				print("Enemy__");
 				// Increase points according to the imposition site tag values
@@ -674,7 +674,7 @@ Invoke("Whereiam",10);
 				//  Visual effects when you hit a thing
 				if(GameObject.FindGameObjectWithTag("Lev").GetComponent<Level_Manager_Script>().Lev_5)
 				{
-					hitInfo.collider.transform.root.transform.gameObject.GetComponent<Animator>().enabled=true; // rigidbody-just push effect
+					hitInfo.collider.transform.root.GetComponent<Animator>().enabled=true; // rigidbody-just push effect
 				}
 				// The bullet is destroyed after the first target hit whatever the ring, and the loop
 				// ends there, so at most one ring scores per bullet.

@@ -10,9 +10,9 @@ public class IamInMiddle : MonoBehaviour
         // them.
         if(makemehigh)
         {
-            prev.gameObject.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
-            next.gameObject.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
-            this.gameObject.transform.localScale = new Vector3(1.4f, 1.4f, 1.4f);
+            prev.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
+            next.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
+            transform.localScale = new Vector3(1.4f, 1.4f, 1.4f);
         }
     }
 }

@@ -25,7 +25,7 @@ public class TapContiScript : MonoBehaviour {
         Level_Manager_Script.Level_Manager_Script_Ref.bullets_ = 2;
 
         // The grandparent is the continue panel.
-        gameObject.transform.parent.transform.parent.gameObject.SetActive(false);
+        transform.parent.parent.gameObject.SetActive(false);
         Level_Manager_Script.Level_Manager_Script_Ref.cf_.SetActive(true);
         Level_Manager_Script.Level_Manager_Script_Ref.ingameui.SetActive(true);
         Level_Manager_Script.Level_Manager_Script_Ref._Canvas__.SetActive(true);
