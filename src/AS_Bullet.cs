@@ -72,7 +72,7 @@ public class AS_Bullet : MonoBehaviour {
 	private bool perfect = false;			// bullet is not shooting in perfectly
 	public bool foronlythisbulletLevall = false;	// Control the speed of the bullet
 	public int[] Speed_List;						// Speed of the bullets
-	private float runningmMagnitude;				// current Magnitude
+	private float runningMagnitude;				// current Magnitude
 	/// <summary>
 	/// target detected
 	/// </summary>
@@ -98,7 +98,7 @@ public class AS_Bullet : MonoBehaviour {
 		}
 	}
 
-	void Whereiam()	//  for sniper levels
+	void MissAfterTimeout()	//  for sniper levels
 	{
 		//  FPSInputController ref
 		FPSInputController.fpsinputref.timetoreset=3.9f; // //  FPSInputController ref
@@ -221,7 +221,7 @@ public class AS_Bullet : MonoBehaviour {
 
 // After 10 seconds the miss sequence runs, unless the bullet was destroyed first; the default
 // LifeTime of 3 seconds destroys it sooner and cancels this call.
-Invoke("Whereiam",10);
+Invoke("MissAfterTimeout",10);
 	}
 
 
@@ -323,10 +323,10 @@ Invoke("Whereiam",10);
 	void Update()
 	{
 		// Bullet... Indicates the distance traveled
-		runningmMagnitude = (transform.position - latestPosition).magnitude;
+		runningMagnitude = (transform.position - latestPosition).magnitude;
 
 		// Bullet... Indicates the distance traveled
-		if (runningmMagnitude <= 0f) runningmMagnitude = 0.2f;
+		if (runningMagnitude <= 0f) runningMagnitude = 0.2f;
 	}
 
 	/// <summary>
@@ -340,7 +340,7 @@ Invoke("Whereiam",10);
 		RaycastHit[] raycastHits;
 		List<casthit> hitlist = new List<casthit>();
 		
-		float rayLength = this.runningmMagnitude;			// Make a... Bullets travel such as a ray speed
+		float rayLength = this.runningMagnitude;			// Make a... Bullets travel such as a ray speed
 		Vector3 rayDirection = rigidBodyComp.velocity.normalized;		// Create... Bullets travel direction, such as a ray
 
 		if (first)

@@ -13,12 +13,12 @@ public class AnimJungleScriptMoveback : MonoBehaviour {
 	public bool workscript ;
 	public bool mm ;
 
-	private GameObject camerascript;
+	private GameObject actionCam;
 
 	void Start ()
 	{
 		if(mm == false){
-			camerascript = GameObject.FindGameObjectWithTag("ActCam").gameObject;
+			actionCam = GameObject.FindGameObjectWithTag("ActCam").gameObject;
 		}
 		Invoke ("_Start_", StartTime);
 	}
@@ -50,7 +50,7 @@ public class AnimJungleScriptMoveback : MonoBehaviour {
 		}
 		// Set after moving, so a camera target halts motion from the next frame.
 		if(mm == false){
-			if(camerascript.GetComponent<AS_ActionCamera> ().ObjectLookAt == null){
+			if(actionCam.GetComponent<AS_ActionCamera> ().ObjectLookAt == null){
 				workscript = false;
 			}else{
 				workscript = true;

@@ -38,9 +38,9 @@ public class SpriteButtonLeftPos3 : MonoBehaviour {
            
             i = 0;
         }
-        StartCoroutine("SoFast");
+        StartCoroutine("LoadTexture");
     }
-    IEnumerator SoFast () 
+    IEnumerator LoadTexture () 
     {
         WWW www = new WWW(textureurl);
         yield return www;

@@ -52,9 +52,9 @@ public class SpriteButtonLeftPos4 : MonoBehaviour {
            
         }
         // The OBMENOReadXML values are read once in Awake, so they must already be filled in.
-        StartCoroutine("SoFast");
+        StartCoroutine("LoadTexture");
     }
-    IEnumerator SoFast () 
+    IEnumerator LoadTexture () 
     {
         WWW www = new WWW(textureurl);
         yield return www;
