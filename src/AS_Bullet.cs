@@ -38,12 +38,12 @@ public class AS_Bullet : MonoBehaviour {
 	public int Damage = 10;							// Bullet's damage
 	public string DamageMethodName = "ApplyDamage";	// Name will attack bullet damage value
 	public string DoHitMethodName = "DoHit";		// Bullet Name will attack Hit
-	public float MuzzleVelocity = 790f;				// Muzzy Velocity... Bullet speed
+	public float MuzzleVelocity = 790f;				// Muzzle velocity... Bullet speed
 	public float LifeTime = 3f;						// Bullet lifetime
 	public float DestroyDuration = 1f;				// Duration of destruction... or destruction (DestroyDuration)
 	public int HitForce = 3000;						// Force applied... after prediction path of collision (HitForce)
 	public int HitCountMax = 10;					// Maximum number of targets hit
-	public bool DestroyWhenHit = true;				// When flip hits the object (true or false) show
+	public bool DestroyWhenHit = true;				// Destroy the bullet when it hits
 	public float RunningRaylength = 40f;			// Collision distance (physics)
 	public float FirstRaylength = 20f;				// Initial gun check collision distance
 	public float DetectorLength = 2000f;			// Hit check distance.. Prediction path of collision distance
@@ -101,12 +101,12 @@ public class AS_Bullet : MonoBehaviour {
 	void MissAfterTimeout()	//  for sniper levels
 	{
 		//  FPSInputController ref
-		FPSInputController.fpsinputref.timetoreset=3.9f; // //  FPSInputController ref
-		FPSInputController.fpsinputref.Reset_();  // //  FPSInputController ref
-		FPSInputController.fpsinputref.Miss_.GetComponent<Animator>().Play("Miss");  // //  FPSInputController ref
-		Level_Manager_Script.Level_Manager_Script_Ref.Miss_Anim_Cam.SetActive(true); // //  FPSInputController ref
-		Level_Manager_Script.Level_Manager_Script_Ref.Miss___();   // //  FPSInputController ref
-		DestroyObject(gameObject);  // //  FPSInputController ref
+		FPSInputController.fpsinputref.timetoreset=3.9f;
+		FPSInputController.fpsinputref.Reset_();
+		FPSInputController.fpsinputref.Miss_.GetComponent<Animator>().Play("Miss");
+		Level_Manager_Script.Level_Manager_Script_Ref.Miss_Anim_Cam.SetActive(true);
+		Level_Manager_Script.Level_Manager_Script_Ref.Miss___();
+		DestroyObject(gameObject);
 	}
 
 
@@ -115,7 +115,7 @@ public class AS_Bullet : MonoBehaviour {
 		// bullet speed control
 		speed_ = Speed_List [Random.Range (0, Speed_List.Length)];
 		
-		//	Statement Values ​​and default settings
+		//	Statement values and default settings
 		hited = false;			// Bullet that hit
 		firsthited = false;		// Bullet clear
 		destroyed = false;		// destroy
@@ -142,19 +142,19 @@ public class AS_Bullet : MonoBehaviour {
 
 		//	Prediction track actions
 		PredictionTrajectory();
-		//	Rituaru . ..   for sniper levels 
+		//	A shot with nothing to look at is a miss   for sniper levels
 		if(AS_ActionCamera.asactioncamref.ObjectLookAt==null)
 		{
 
         
 		  //  for sniper levels
-		  GameObject.FindGameObjectWithTag("checktext").GetComponent<UnityEngine.UI.Text>().text=" "; // //  FPSInputController ref
-			FPSInputController.fpsinputref.timetoreset=3.9f; // //  FPSInputController ref
-		  FPSInputController.fpsinputref.Reset_();  // //  FPSInputController ref
-		  FPSInputController.fpsinputref.Miss_.GetComponent<Animator>().Play("Miss");  // //  FPSInputController ref
-		  Level_Manager_Script.Level_Manager_Script_Ref.Miss_Anim_Cam.SetActive(true); // //  FPSInputController ref
-		  Level_Manager_Script.Level_Manager_Script_Ref.Miss___();   // //  FPSInputController ref
-		  DestroyObject(gameObject);  // //  FPSInputController ref
+		  GameObject.FindGameObjectWithTag("checktext").GetComponent<UnityEngine.UI.Text>().text=" ";
+			FPSInputController.fpsinputref.timetoreset=3.9f;
+		  FPSInputController.fpsinputref.Reset_();
+		  FPSInputController.fpsinputref.Miss_.GetComponent<Animator>().Play("Miss");
+		  Level_Manager_Script.Level_Manager_Script_Ref.Miss_Anim_Cam.SetActive(true);
+		  Level_Manager_Script.Level_Manager_Script_Ref.Miss___();
+		  DestroyObject(gameObject);
 
 		}
 		else
@@ -233,12 +233,12 @@ Invoke("MissAfterTimeout",10);
 		{
 			print("got error");
 			//  FPSInputController ref
-			FPSInputController.fpsinputref.timetoreset=3.9f; // //  FPSInputController ref
-			FPSInputController.fpsinputref.Reset_();  // //  FPSInputController ref
-			FPSInputController.fpsinputref.Miss_.GetComponent<Animator>().Play("Miss");  // //  FPSInputController ref
-			Level_Manager_Script.Level_Manager_Script_Ref.Miss_Anim_Cam.SetActive(true); // //  FPSInputController ref
-			Level_Manager_Script.Level_Manager_Script_Ref.Miss___();   // //  FPSInputController ref
-			DestroyObject(gameObject);  // //  FPSInputController ref
+			FPSInputController.fpsinputref.timetoreset=3.9f;
+			FPSInputController.fpsinputref.Reset_();
+			FPSInputController.fpsinputref.Miss_.GetComponent<Animator>().Play("Miss");
+			Level_Manager_Script.Level_Manager_Script_Ref.Miss_Anim_Cam.SetActive(true);
+			Level_Manager_Script.Level_Manager_Script_Ref.Miss___();
+			DestroyObject(gameObject);
 		}
 	}
 
@@ -246,8 +246,8 @@ Invoke("MissAfterTimeout",10);
 	{
 		
 			//  FPSInputController ref
-			FPSInputController.fpsinputref.timetoreset=1.8f; // //  FPSInputController ref
-			FPSInputController.fpsinputref.Reset_();  // //  FPSInputController ref
+			FPSInputController.fpsinputref.timetoreset=1.8f;
+			FPSInputController.fpsinputref.Reset_();
 	}
 	
 	
@@ -340,8 +340,8 @@ Invoke("MissAfterTimeout",10);
 		RaycastHit[] raycastHits;
 		List<casthit> hitlist = new List<casthit>();
 		
-		float rayLength = this.runningMagnitude;			// Make a... Bullets travel such as a ray speed
-		Vector3 rayDirection = rigidBodyComp.velocity.normalized;		// Create... Bullets travel direction, such as a ray
+		float rayLength = this.runningMagnitude;			// Ray length: how far the bullet moved since the last physics step
+		Vector3 rayDirection = rigidBodyComp.velocity.normalized;		// Ray direction: the bullet's direction of flight
 
 		if (first)
 		{
@@ -414,7 +414,7 @@ Invoke("MissAfterTimeout",10);
         {
 			RaycastHit hitInfo = raycastHits[k];
 
-			//	Set.................................... Collision detection determined
+			//	Record the hit
 			if (first) firsthited = true;
 			else
 			{
@@ -455,7 +455,7 @@ Invoke("MissAfterTimeout",10);
 			//	Target ammo... When you hit the target, the bullet
 			hitcount++;
 
-			//	Bullets destroyed... When you hit the target, the bullet ignified Destroyed objects set
+			//	Bullets destroyed... When you hit the target, the bullet is marked destroyed
 			if (DestroyWhenHit
 				 || hitcount >= HitCountMax
 				 || tagDestroyerCheck(hitInfo.collider.tag))
@@ -475,7 +475,7 @@ Invoke("MissAfterTimeout",10);
 					// The hit mark sits 0.2 units along negative x from the hit point and is
 					// parented to the ring, so it moves with the target.
 					GameObject hiteffect = Instantiate(hiteffect_sprite, new Vector3(hitInfo.point.x - 0.2f, hitInfo.point.y, hitInfo.point.z), hiteffect_sprite.transform.rotation) as GameObject;	// Generating a mark
-					hiteffect.transform.parent = hitInfo.collider.transform; // Normal what??
+					hiteffect.transform.parent = hitInfo.collider.transform;
 					hitInfo.collider.transform.GetComponent<Test_hiteffectcolor>().Hit_Effect_Fun(); // Color changed to red
 					FPSInputController.fpsinputref.Points_.GetComponent<UILabel>().text = "1";	//  FPSInputController ref
 					FPSInputController.fpsinputref.Points_.SetActive(true);
@@ -692,7 +692,7 @@ Invoke("MissAfterTimeout",10);
 			
         }
 
-		//	... When geulpaetda 
+		//	When the bullet is done
 		if (destroyed)
 		{
 			// The action camera is told before the delayed Destroy, so it can end its sequence
@@ -713,7 +713,7 @@ Invoke("MissAfterTimeout",10);
         //	Generated ray (Physics.RaycastAll) to check for collisions, 
 		foreach (RaycastHit hitInfo in Physics.RaycastAll(transform.position, transform.forward, RunningRaylength))
 		{
-            //	Aee if there is a collision
+            //	See if there is a collision
 			if (hitInfo.collider && tagCheck(hitInfo.collider.tag) && hitInfo.collider.gameObject != gameObject)
 			{
 				AS_BulletHiter bh = hitInfo.collider.gameObject.GetComponent<AS_BulletHiter>();
@@ -742,7 +742,7 @@ Invoke("MissAfterTimeout",10);
         //	Generated ray (Physics.RaycastAll) to check for collisions, 
 		foreach (RaycastHit hitInfo in Physics.RaycastAll(transform.position, transform.forward, DetectorLength))
 		{
-            //	Aee if there is a collision
+            //	See if there is a collision
 			if (hitInfo.collider && tagCheck(hitInfo.collider.tag) && hitInfo.collider.gameObject != gameObject)
 			{
 				AS_BulletHiter bh = hitInfo.collider.gameObject.GetComponent<AS_BulletHiter>();
